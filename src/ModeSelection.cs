@@ -55,7 +55,6 @@ public class ModeSelection : MonoBehaviour
 
 	private void Awake()
 	{
-		PlayerPrefs.DeleteAll();
 		// Coming back from a level with the next button opens level select directly. The flag is
 		// cleared so this happens only once.
 		if (LevelManager.NextButtonPressed)
@@ -92,8 +91,8 @@ public class ModeSelection : MonoBehaviour
 	}
 
 	/// <summary>
-	/// value is the zero-based button index. For example, button 0 stores 0 in _levels and sets the
-	/// next-button level to 1.
+	/// value is the zero-based button index. For example, button 0 stores 1 in _levels and sets the
+	/// level that the level scene opens to 1.
 	/// </summary>
 	public void levelButtonListner(int value)
 	{
@@ -105,7 +104,8 @@ public class ModeSelection : MonoBehaviour
 			adsbreak.SetActive(true);
 		}
 		LevelManager.LevelNumberOnNextButton = value + 1;
-		PlayerPrefs.SetInt("_levels", value);
+		Levels_.LevelNum = value + 1;
+		PlayerPrefs.SetInt("_levels", value + 1);
 		Debug.Log("2222");
 	}
 

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class JoystickOffOn : MonoBehaviour {
+
+	public static JoystickOffOn _Joy;
+	public GameObject PauseButton;
+
+	void Awake () {
+		_Joy = this;
+	}
+}

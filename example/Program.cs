@@ -21,7 +21,7 @@ public static class Program
 		menu.NextButton();
 		Show(menu, "Next");
 		menu.levelButtonListner(0);
-		Show(menu, "Level 1");
+		Show(menu, "Level button 1");
 		menu.Day();
 		Console.WriteLine("Loading " + Application.loadedLevelName);
 		var level = Level(Application.loadedLevelName);

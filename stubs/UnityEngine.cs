@@ -16,7 +16,7 @@ namespace UnityEngine
 		public bool activeSelf { get; private set; } = true;
 		public bool activeInHierarchy => activeSelf;
 
-		public GameObject (string name = "GameObject")
+		public GameObject (string name)
 		{
 			this.name = name;
 			scene.Add(this);

@@ -62,7 +62,7 @@ public class TimeRequiredScript : MonoBehaviour {
 		if (Application.internetReachability != NetworkReachability.NotReachable ) {
 			MoPubManager.Show_Interstitial (MoPubManager.interstitial_GO);
 			PeopleKilledChecking.pkc.adsbreak.SetActive(true);
-            Invoke("cmplte", 2);
+            Invoke("cmplte", 0.5f);
 		}
 	
 		int nextLevel = PlayerPrefs.GetInt ("LevelSelected") + 1;

@@ -196,15 +196,19 @@ public class Jobs : IDisposable
 	}
 
 	[Fact]
-	public void WinLevelUnlocksTheNextLevelKeyAndPauses ()
+	public void WinLevelUnlocksTheNextLevelKeyEndsTheAdBreakAndPauses ()
 	{
 		var timer = Program.Level("off-Road_Day").GetComponent<TimeRequiredScript>();
+		var kills = timer.gameObject.GetComponent<PeopleKilledChecking>();
+		Player.Run(0.1f);
 		PlayerPrefs.SetInt("LevelSelected", 2);
+		Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		timer.WinLevel();
 		Assert.Equal(1, PlayerPrefs.GetInt("Level3"));
-		Assert.True(timer.btnSound.isPlaying && timer.WinPanel.activeSelf);
+		Assert.True(timer.btnSound.isPlaying && timer.WinPanel.activeSelf && kills.adsbreak.activeSelf);
 		Player.Run(1f);
 		Assert.Equal(0, Time.timeScale);
+		Assert.Equal(new[] { false, true }, Open(kills.adsbreak, kills.CompletePanel));
 	}
 
 	[Fact]

@@ -5,9 +5,9 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class Jobs : IDisposable
+public class GameTests : IDisposable
 {
-	public Jobs () => Dispose();
+	public GameTests () => Dispose();
 
 	// A clean state: no scene, no saved keys, the game running, the scripts' statics reset.
 	public void Dispose ()
